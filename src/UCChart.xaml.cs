@@ -64,6 +64,7 @@ namespace ChartingSolution
 
     void CallAsync()
     {
+        spPanelProgress.Visibility = Visibility.Visible;
         BackgroundWorker worker = new BackgroundWorker();
         worker.DoWork += new DoWorkEventHandler(worker_DoWork);
         worker.RunWorkerAsync();
@@ -79,8 +80,7 @@ namespace ChartingSolution
 
     private void AssignDataSeries(ScatterSeries series, StackPanel spPanelProgress)
     {
-        // The progress panel is shown before the items are assigned and collapsed afterwards.
-        spPanelProgress.Visibility= Visibility.Visible;
+        // The progress panel, shown when the worker was started, is collapsed once the items are assigned.
         ScatterSeries series1 = (ScatterSeries)scatterChart.Series[0];
         series1.ItemsSource = GenerateDataPoints(1, 6000);
         spPanelProgress.Visibility = Visibility.Collapsed;

@@ -44,6 +44,14 @@ namespace ChartingSolution.Tests
                 Assert.Equal(first.Select(point => point.Value), points.Select(point => point.Value));
                 Assert.Equal(Visibility.Collapsed, ((StackPanel)chart.FindName("spPanelProgress")).Visibility);
             }
+            // A render pass comes between two UI thread calls: the one that loads a chart leaves its progress shown.
+            var added = new UCChart(1, 1000);
+            var progress = (StackPanel)added.FindName("spPanelProgress");
+            var shown = Visibility.Collapsed;
+            mainPage.Dispatcher.BeginInvoke(new Action(() => { grid.Children.Add(added); shown = progress.Visibility; }));
+            PlugIn.Run();
+            Assert.Equal(Visibility.Visible, shown);
+            Assert.Equal(Visibility.Collapsed, progress.Visibility);
         }
 
         [Fact]
