@@ -81,8 +81,7 @@ namespace ChartingSolution
     private void AssignDataSeries(ScatterSeries series, StackPanel spPanelProgress)
     {
         // The progress panel, shown when the worker was started, is collapsed once the items are assigned.
-        ScatterSeries series1 = (ScatterSeries)scatterChart.Series[0];
-        series1.ItemsSource = GenerateDataPoints(1, 6000);
+        series.ItemsSource = GenerateDataPoints(1, 6000);
         spPanelProgress.Visibility = Visibility.Collapsed;
     }
     }
